@@ -59,6 +59,7 @@ namespace RabbitMailHelper.Tests
             Assert.Equal("a.txt", sentAttachment.GetProperty("FileName").GetString());
             Assert.Equal("text/plain", sentAttachment.GetProperty("ContentType").GetString());
             Assert.Equal("aGk=", sentAttachment.GetProperty("Content").GetString());
+            await Assert.ThrowsAsync<ObjectDisposedException>(() => Assert.Single(_handler.Responses).Content.ReadAsStringAsync());
         }
 
         [Fact]
@@ -69,6 +70,27 @@ namespace RabbitMailHelper.Tests
             var body = Assert.Single(_handler.Requests).Body;
             Assert.Equal(JsonValueKind.Null, body.GetProperty("ccEmails").ValueKind);
             Assert.Equal(new[] { "b@x.example" }, body.GetProperty("bccEmails").EnumerateArray().Select(e => e.GetString()));
+            Assert.Throws<ObjectDisposedException>(() => Assert.Single(_handler.Responses).Content.ReadAsStringAsync().GetAwaiter().GetResult());
+        }
+
+        [Fact]
+        public async Task ErrorStatusFailsAsyncAndSyncSend()
+        {
+            _handler.Status = HttpStatusCode.Unauthorized;
+
+            await Assert.ThrowsAsync<HttpRequestException>(() => _service.SendMessageAsync("Hello", "<p>Hi</p>", new[] { "a@x.example" }));
+            Assert.Throws<HttpRequestException>(() => _service.SendMessage("Hello", "<p>Hi</p>", new[] { "a@x.example" }));
+        }
+
+        [Fact]
+        public async Task SingleAddressMailWithOrWithoutSenderNamed()
+        {
+            await _service.SendMessageAsync("Hello", "<p>Hi</p>", "a@x.example", fromAddress: "me@x.example");
+            _service.SendMessage("Hello", "<p>Hi</p>", "a@x.example");
+
+            Assert.Equal("me@x.example", _handler.Requests[0].Body.GetProperty("fromEmail").GetString());
+            Assert.Equal("desk@mailer.example", _handler.Requests[1].Body.GetProperty("fromEmail").GetString());
+            Assert.All(_handler.Requests, r => Assert.Equal("a@x.example", r.Body.GetProperty("toEmails").EnumerateArray().Single().GetString()));
         }
 
         [Fact]
@@ -143,18 +165,22 @@ namespace RabbitMailHelper.Tests
         private record SentRequest(string Method, string Url, string? ApiKey, JsonElement Body);
 
         /// <summary>
-        /// Records each request and answers 200.
+        /// Records each request and its response, and answers with Status.
         /// </summary>
         private class RecordingHandler : HttpMessageHandler
         {
             public List<SentRequest> Requests { get; } = new List<SentRequest>();
+            public List<HttpResponseMessage> Responses { get; } = new List<HttpResponseMessage>();
+            public HttpStatusCode Status { get; set; } = HttpStatusCode.OK;
 
             protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
             {
                 var json = await request.Content!.ReadAsStringAsync(cancellationToken);
                 var apiKey = request.Headers.TryGetValues("ApiKey", out var values) ? values.Single() : null;
                 Requests.Add(new SentRequest(request.Method.Method, request.RequestUri!.ToString(), apiKey, JsonDocument.Parse(json).RootElement));
-                return new HttpResponseMessage(HttpStatusCode.OK);
+                var response = new HttpResponseMessage(Status) { Content = new StringContent("{}") };
+                Responses.Add(response);
+                return response;
             }
         }
     }

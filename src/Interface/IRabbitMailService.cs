@@ -35,10 +35,10 @@ namespace RabbitMailHelper.Interface
         /// <param name="subject">The subject of the message.</param>
         /// <param name="body">The body of the message.</param>
         /// <param name="toAddress">The recipient address for the message.</param>
-        /// <param name="fromAddress">The optional from address for the message. Default is "desk@mailer.example".</param>
-        /// <param name="fromName">The optional from name for the message. Default is "Desk".</param>
-        /// <param name="attachments">An optional array of attachments for the message. Default is null.</param>
-        Task SendMessageAsync(string subject, string body, string toAddress, string fromAddress = "desk@mailer.example", string fromName = "Desk", IMessageRequestAttachment[] attachments = null);
+        /// <param name="fromAddress">The from address for the message.</param>
+        /// <param name="fromName">The from name for the message.</param>
+        /// <param name="attachments">An array of attachments for the message, or null.</param>
+        Task SendMessageAsync(string subject, string body, string toAddress, string fromAddress, string fromName, IMessageRequestAttachment[] attachments);
 
         /// <summary>
         /// Sends a message asynchronously with the specified request.
@@ -78,10 +78,10 @@ namespace RabbitMailHelper.Interface
         /// <param name="subject">The subject of the message.</param>
         /// <param name="body">The body of the message.</param>
         /// <param name="toAddress">The recipient address for the message.</param>
-        /// <param name="fromAddress">The optional from address for the message. Default is "desk@mailer.example".</param>
-        /// <param name="fromName">The optional from name for the message. Default is "Desk".</param>
-        /// <param name="attachments">An optional array of attachments for the message. Default is null.</param>
-        void SendMessage(string subject, string body, string toAddress, string fromAddress = "desk@mailer.example", string fromName = "Desk", IMessageRequestAttachment[] attachments = null);
+        /// <param name="fromAddress">The from address for the message.</param>
+        /// <param name="fromName">The from name for the message.</param>
+        /// <param name="attachments">An array of attachments for the message, or null.</param>
+        void SendMessage(string subject, string body, string toAddress, string fromAddress, string fromName, IMessageRequestAttachment[] attachments);
 
         /// <summary>
         /// Sends a message with the specified request.

@@ -39,7 +39,7 @@ namespace RabbitMailHelper.Service
         {
             return SendMessageAsync(subject, body, new string[] { toAddress }, cc: string.IsNullOrEmpty(ccAddress) ? null : new string[] { ccAddress }, bcc: string.IsNullOrEmpty(bccAddress) ? null : new string[] { bccAddress }, fromAddress, fromName, attachments);
         }
-        public Task SendMessageAsync(string subject, string body, string toAddress, string fromAddress = "desk@mail.example", string fromName = "Desk", IMessageRequestAttachment[]? attachments = null)
+        public Task SendMessageAsync(string subject, string body, string toAddress, string fromAddress, string fromName, IMessageRequestAttachment[]? attachments)
         {
             return SendMessageAsync(subject, body, new string[] { toAddress }, cc: null, bcc: null, fromAddress, fromName, attachments);
         }
@@ -69,7 +69,8 @@ namespace RabbitMailHelper.Service
                 requestMessage.Headers.Add("ApiKey", _settings.RabbitMailApiKey);
 
                 // Send body.
-                await _httpClient.SendAsync(requestMessage, HttpCompletionOption.ResponseHeadersRead);
+                using var response = await _httpClient.SendAsync(requestMessage, HttpCompletionOption.ResponseHeadersRead);
+                response.EnsureSuccessStatusCode();
             }
         }
 
@@ -85,7 +86,7 @@ namespace RabbitMailHelper.Service
             SendMessage(subject, body, new string[] { toAddress }, cc: string.IsNullOrEmpty(ccAddress) ? null : new string[] { ccAddress }, bcc: string.IsNullOrEmpty(bccAddress) ? null : new string[] { bccAddress }, fromAddress, fromName, attachments);
         }
 
-        public void SendMessage(string subject, string body, string toAddress, string fromAddress = "desk@mail.example", string fromName = "Desk", IMessageRequestAttachment[]? attachments = null)
+        public void SendMessage(string subject, string body, string toAddress, string fromAddress, string fromName, IMessageRequestAttachment[]? attachments)
         {
             SendMessage(subject, body, new string[] { toAddress }, cc: null, bcc: null, fromAddress, fromName, attachments);
         }
@@ -113,7 +114,8 @@ namespace RabbitMailHelper.Service
                 requestMessage.Headers.Add("ApiKey", _settings.RabbitMailApiKey);
 
                 // Send body.
-                _httpClient.SendAsync(requestMessage, HttpCompletionOption.ResponseHeadersRead).GetAwaiter().GetResult();
+                using var response = _httpClient.SendAsync(requestMessage, HttpCompletionOption.ResponseHeadersRead).GetAwaiter().GetResult();
+                response.EnsureSuccessStatusCode();
             }
         }
 
